@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Lightcontrol : MonoBehaviour {
+	public Lightcontrol () {
+		
+		
+		
+	}
+	void Start () {
+		transform.light.intensity = 0.0f;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		if(transform.light.intensity<0.9f)
+		{
+			transform.light.intensity+=0.001f;
+		}
+	}
+}
