@@ -67,6 +67,7 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 					 PlayerPrefs.SetInt("MaxEarning",0);
 					 PlayerPrefs.SetInt("levelno",3);
 					loading.SetActive(true);
+					Application.LoadLevel(PlayerPrefs.GetInt("levelno"));
 				   
 			 }
 			
@@ -82,6 +83,7 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 				Play_ButtonClickSound();
 				   PlayerPrefs.SetInt("levelno",4);
 				 loading.SetActive(true);
+				 Application.LoadLevel(PlayerPrefs.GetInt("levelno"));
                 }else
 				{
 	              dialog.Show();

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class NotEnoughCashDialog
+{
+	GUISkin button_ok;
+	Texture2D dialog, bg_transparent;
+	public bool isShown;
+	Rect rect;
+
+	public NotEnoughCashDialog()
+	{
+		dialog = (Texture2D)Resources.Load("Dialogs/Dialog_Not_Enough_Cash", typeof(Texture2D));
+		bg_transparent = (Texture2D)Resources.Load("bg_transparent", typeof(Texture2D));
+		button_ok = (GUISkin)Resources.Load("GUISkins/Selection Screens/Button_Ok", typeof(GUISkin));
+		rect = new Rect(Screen.width / 2 - Utils.getX(dialog.width) / 2f, Screen.height / 2 - Utils.getY(dialog.height) / 2f, Utils.getX(dialog.width), Utils.getY(dialog.height));
+	}
+
+	public event OnClickEvent NoCash_Button_Ok_OnClick;
+	public delegate void OnClickEvent();
+
+	public void Show()
+	{
+		isShown = true;
+	}
+
+	public void Hide()
+	{
+		isShown = false;
+	}
+
+	public void OnGUI()
+	{
+		if (isShown)
+		{
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), bg_transparent);
+			GUI.DrawTexture(rect, dialog);
+			GUI.skin = button_ok;
+			if (GUI.Button(new Rect(Screen.width / 2 - Utils.getX(button_ok.button.active.background.width) / 2, Utils.getY(305), Utils.getX(button_ok.button.active.background.width), Utils.getY(button_ok.button.active.background.height)), string.Empty))
+			{
+				Hide();
+				NoCash_Button_Ok_OnClick();
+			}
+		}
+	}
+}

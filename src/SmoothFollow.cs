@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class SmoothFollow : MonoBehaviour {
+
+	public float distance = 10.0f;
+	public float height = 5.0f;
+	Transform target;
+
+	public void SetTarget(Transform t)
+	{
+		target = t;
+	}
+
+	void LateUpdate () {
+		transform.position = target.position - target.TransformDirection(Vector3.forward) * distance + Vector3.up * height;
+		transform.rotation = target.rotation;
+	}
+}
