@@ -178,4 +178,19 @@ public class GamePlayTests
 		Assert.Contains("Chartboost.CBBinding.showInterstitial(dutytaxi)", Game.Log);
 		Assert.Contains("GooglePlayCenterWrapper.beginSignIn()", Game.Log);
 	}
+
+	[Fact]
+	public void In_time_mode_a_pick_up_restarts_the_clock_a_drop_pays_15_and_the_last_leaves_the_mode_locked()
+	{
+		Game.Round(4);
+		Player.Frames(1000);
+		Assert.True(Game.Drew("label \"20/100\""));
+		Game.Stop();
+		Assert.True(Game.Drew("label \"0/100\""));
+		PlayerPrefs.SetInt("passengers", 1);
+		Game.Stop();
+		Assert.Equal(15, PlayerPrefs.GetInt("rupees"));
+		Assert.True(Game.Drew("texture Game Over/gamecomplete dialog"));
+		Assert.Equal("", PlayerPrefs.GetString("Unlock"));
+	}
 }
