@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class SmoothFollow : MonoBehaviour {
 
-	public float distance = 10.0f;
-	public float height = 5.0f;
+	float distance = 10.0f;	//Behind the target
+	float height = 5.0f;	//Above the target
 	Transform target;
 
 	public void SetTarget(Transform t)
