@@ -45,7 +45,7 @@ namespace UnityEngine
 
 		internal bool activeInHierarchy
 		{
-			get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy) && scene.Contains(this); }
+			get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
 		public void SetActive(bool value) { activeSelf = value; }
