@@ -3,7 +3,7 @@ using Xunit;
 
 public class ScriptTests
 {
-	static CoinScript Coin(GameObject taxi)
+	static CoinScript Coin()
 	{
 		GameObject parent = new GameObject("coin");
 		parent.AddComponent(typeof(Animation));
@@ -20,7 +20,7 @@ public class ScriptTests
 	public void A_coin_spins_and_the_taxi_grabs_it_or_its_timer_takes_it_away()
 	{
 		Game.Round(3);
-		CoinScript coin = Coin(GameObject.Find("taxi1"));
+		CoinScript coin = Coin();
 		int ticks = 0;
 		coin.Coin_Tick += q => ticks += q;
 		Player.Frames(5);
@@ -34,7 +34,7 @@ public class ScriptTests
 		Assert.False(Game.Shown("coin face"));
 
 		Game.Round(3);
-		coin = Coin(GameObject.Find("taxi1"));
+		coin = Coin();
 		coin.transform.localPosition = new Vector3(50, 0, 0);
 		Player.Frame();
 		Timer timer = (Timer)GameObject.Find("light").AddComponent(typeof(Timer));
