@@ -132,10 +132,13 @@ namespace UnityEngine
 			return true;
 		}
 
-		static void Send(GameObject g, string name, object arg)
+		// Calls it on every component of the object that has it; false where none has.
+		internal static bool Send(GameObject g, string name, object arg)
 		{
+			bool received = false;
 			foreach (Component c in g.components.ToArray())
-				Call(c, name, arg);
+				received |= Call(c, name, arg);
+			return received;
 		}
 
 		static void Contacts()

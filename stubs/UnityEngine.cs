@@ -75,10 +75,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value = null)
 		{
-			bool received = false;
-			foreach (Component c in components.ToArray())
-				received |= Player.Call(c, methodName, value);
-			if (!received)
+			if (!Player.Send(this, methodName, value))
 				Debug.Log("SendMessage " + methodName + " has no receiver!");
 		}
 
