@@ -257,6 +257,7 @@ public class CarSelectionSceneScript : MonoBehaviour {
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			texture_loading.SetActive(true);
+			finish ();
 		}
 	}
 	

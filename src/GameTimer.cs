@@ -82,7 +82,7 @@ public class GameTimer : MonoBehaviour {
 	public GUISkin TimerShow;
    
 	// Use this for initialization
-	public GameTimer () {
+	void Awake () {
 		texture_gameplay_timebar_clock = (Texture2D)Resources.Load("GamePlay/timebar_clock", typeof(Texture2D));
 		texture_gameplay_timebar = (Texture2D)Resources.Load("GamePlay/timebar", typeof(Texture2D));
 		texture_gameplay_timerbar_back = (Texture2D)Resources.Load("GamePlay/timebar_back", typeof(Texture2D));

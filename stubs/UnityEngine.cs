@@ -58,9 +58,13 @@ namespace UnityEngine
 
 		public Component AddComponent(Type componentType)
 		{
-			Component c = (Component)Activator.CreateInstance(componentType);
+			Resources.constructing = typeof(MonoBehaviour).IsAssignableFrom(componentType);
+			Component c;
+			try { c = (Component)Activator.CreateInstance(componentType); }
+			finally { Resources.constructing = false; }
 			c.owner = this;
 			components.Add(c);
+			Player.Call(c, "Awake", null);	// as Unity does when a script is added
 			return c;
 		}
 
@@ -270,8 +274,12 @@ namespace UnityEngine
 	// The game's art is not here: each load is a blank placeholder of the asked type, named after its path.
 	public class Resources
 	{
+		internal static bool constructing;
+
 		public static Object Load(string path, Type systemTypeInstance)
 		{
+			if (constructing)
+				throw new ArgumentException("Load is not allowed to be called from a MonoBehaviour constructor, call it in Awake or Start instead.");
 			Object asset = (Object)Activator.CreateInstance(systemTypeInstance);
 			asset.name = path;
 			GUISkin skin = asset as GUISkin;

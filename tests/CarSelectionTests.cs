@@ -78,7 +78,7 @@ public class CarSelectionTests
 	}
 
 	[Fact]
-	public void Back_slides_the_loading_panel_then_opens_the_menu_and_Escape_shows_it()
+	public void Back_slides_the_loading_panel_then_opens_the_menu_and_Escape_opens_it()
 	{
 		Game.Open(1);
 		Player.Click(320, 400);
@@ -90,7 +90,7 @@ public class CarSelectionTests
 		Assert.Equal(0, Application.loadedLevel);
 		Game.Open(1);
 		Player.Key("Escape");
-		Assert.True(Game.Shown("loading"));
+		Assert.Equal(0, Application.loadedLevel);
 	}
 
 	[Fact]
