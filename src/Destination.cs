@@ -29,7 +29,6 @@ public class Destination : MonoBehaviour {
 	void Start () {
 		cam = GameObject.Find("Main Camera");
 		passemger = GameObject.Find("passengerEnd");
-		layerMask = layerMask;
 		startDetection = false;
 		start = Time.time;
 		loading1 = (Texture2D)Resources.Load("GamePlay/loading1",typeof(Texture2D));

@@ -26,7 +26,6 @@ public class Detection : MonoBehaviour {
 	public Detection () {}
 	// Use this for initialization
 	void Start () {
-		layerMask = layerMask;
 		startDetection = false;
 		start = Time.time;
 		loading1 = ((Texture2D) Resources.Load("GamePlay/loading1", typeof(Texture2D)));
