@@ -4,7 +4,7 @@ public class CollisionDetection : MonoBehaviour {
 
 	private bool isCollided ;
 	bool isCollideEnter;
-	bool tag;
+	bool isTouchingCollider;
 	void Start () {
 
 	
@@ -51,21 +51,21 @@ public class CollisionDetection : MonoBehaviour {
 				}
 				if(contact.thisCollider.tag=="Collider")
 				{
-					tag = true;
+					isTouchingCollider = true;
 					break;
 				}
 				else
 				{
-					tag = false;
+					isTouchingCollider = false;
 				}
 			}
 		}
-		if(tag && !isCollided)
+		if(isTouchingCollider && !isCollided)
 		{
 			GameObject g = GameObject.FindGameObjectWithTag("GamePlay");
 			isCollided = true;
 		}
-		else if(!tag)
+		else if(!isTouchingCollider)
 		{
 			isCollided = false;
 		}
