@@ -19,7 +19,7 @@ public class Destination : MonoBehaviour {
 	GameObject passenger;
 	int money;
 	int gameover;
-	GameObject passemger;
+	GameObject passengerEnd;
 	public int previous;
 	bool bzy;
 	
@@ -28,7 +28,7 @@ public class Destination : MonoBehaviour {
 
 	void Start () {
 		cam = GameObject.Find("Main Camera");
-		passemger = GameObject.Find("passengerEnd");
+		passengerEnd = GameObject.Find("passengerEnd");
 		startDetection = false;
 		start = Time.time;
 		loading1 = (Texture2D)Resources.Load("GamePlay/loading1",typeof(Texture2D));
@@ -57,7 +57,7 @@ public class Destination : MonoBehaviour {
 	int temp;
 
 	RaycastHit hit;
-	bool startime;
+	bool starttime;
 	GameObject cam;
 	int RemainingCustomer;
 	void Update () {
@@ -94,7 +94,7 @@ public class Destination : MonoBehaviour {
 		{
 			Endingpoints[previous].SetActive(true);
 		}
-		if(startime && !GamePlayScript.isGamePaused)
+		if(starttime && !GamePlayScript.isGamePaused)
 		{
 			car.GetComponent("Detection").SendMessage("set",false);
 			/******************* Drop mode *********************/
@@ -114,7 +114,7 @@ public class Destination : MonoBehaviour {
 				else
 				{
 					cam.GetComponent<GamePlayScript>().StopGameObjects(false);
-					startime = false;
+					starttime = false;
 					timer = 1;
 					indicate.SetActive(false);
 					MoneyIndication.SetActive(true);
@@ -160,7 +160,7 @@ public class Destination : MonoBehaviour {
 				else
 				{
 					cam.GetComponent<GamePlayScript>().StopGameObjects(false);
-					startime = false;
+					starttime = false;
 					MoneyIndication.SetActive(true);
 					timer =1;
 					indicate.SetActive(false);
@@ -215,7 +215,7 @@ public class Destination : MonoBehaviour {
 			}
 			else
 			{
-				startime = true;
+				starttime = true;
 			}
 		}
 	}
