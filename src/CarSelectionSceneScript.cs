@@ -168,7 +168,7 @@ public class CarSelectionSceneScript : MonoBehaviour {
 		carEngineValues[1] = 15;		//15%
 		carEngineValues[2] = 60;		//60%
 		
-		isFourWheelDrive = new int[3];
+		isFourWheelDrive = new int[n];
 		/******************************* Wagon-R End ********************************/
 
 		skin_button_play.label.fontSize = (int)Utils.getY (22f);

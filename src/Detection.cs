@@ -114,7 +114,7 @@ public class Detection : MonoBehaviour {
 			if(rect1.width > 0){
 				rect1.width -= Utils.getX(0.5f);
 				GUI.DrawTexture(new Rect(Screen.width / 2 - Utils.getX(116)/2, Utils.getY(100), Utils.getX(116), Utils.getY(20)), loading1);
-				GUI.DrawTextureWithTexCoords(rect1, loading2, new Rect(0.0f, 0.0f, (float)(rect1.width / Utils.getX(116)), 1.0f));
+				GUI.DrawTextureWithTexCoords(rect1, loading2, new Rect(0.0f, 0.0f, rect1.width / Utils.getX(116), 1.0f));
 				
 			}else{
 				if(PlayerPrefs.GetInt("Mode") == 1){
