@@ -18,7 +18,7 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 
 	
 	/// <summary>
-	/// The sound_type_on.
+	/// The button click sound.
 	/// </summary>
 	public AudioClip sound_touch;
 	RaycastHit hit;
